@@ -30,20 +30,20 @@ public class TutankamonPatch
     {
         // The path is fixed to this folder and file name, so the add-on must be installed under
         // exactly that folder for the song to be found.
-        string pluginPath = Path.Combine(
+        string audioPath = Path.Combine(
             Paths.PluginPath,
             "Bravonix-Faraonu_Tutankamon",
             "Resources",
             "FaraonuTutankamonOficial.mp3"
         );
 
-        if ( !File.Exists( pluginPath ) )
+        if ( !File.Exists( audioPath ) )
         {
-            Debug.LogError( "[FaraonuTutankamon] Audio file not found: " + pluginPath );
+            Debug.LogError( "[FaraonuTutankamon] Audio file not found: " + audioPath );
             yield break;
         }
 
-        string url = "file://" + pluginPath;
+        string url = "file://" + audioPath;
 
         // The using block disposes the request, including its download handler, once the clip has
         // been taken or an error has ended the coroutine.
